@@ -1,0 +1,10 @@
+using System.Windows;
+
+namespace ElroRen.Pages;
+
+/// <summary>
+/// Interaction logic for SetSlugBox.xaml
+/// </summary>
+public partial class SetSlugBox : Window
+{
+}

@@ -1,0 +1,69 @@
+using System.Net.Http;
+using System.Text.Json;
+using System.Windows;
+using GALRORELStreamToolBackEnd;
+
+namespace ElroRen;
+
+public class ApiAccess
+{
+    public static async Task getSignal()
+    {
+        string path = "https://api.streamsignal.example/StreamControllerSignal/getSignal.php";
+        
+        HttpClient client = new HttpClient();
+
+        UpdatePackage package;
+
+        try
+        {
+            HttpResponseMessage response = await client.GetAsync(path);
+
+            if (!response.IsSuccessStatusCode)
+                return;
+            
+            JsonSerializerOptions options = new JsonSerializerOptions
+            {
+                IncludeFields = true,
+            };
+            
+            package = JsonSerializer.Deserialize<UpdatePackage>(response.Content.ReadAsStream());
+
+            if (Global.updatePackage.match.startTimestamp < package.match.startTimestamp)
+                Global.updatePackage = package;
+        }
+        catch (Exception exception)
+        {
+            MessageBox.Show("Diddly");
+        }
+    }
+
+    public static async Task getStreamData(string path)
+    {
+        HttpClient client = new HttpClient();
+
+        UpdatePackage package;
+        
+        try
+        {
+            HttpResponseMessage response = await client.GetAsync(path);
+
+            if (!response.IsSuccessStatusCode)
+                return;
+            
+            JsonSerializerOptions options = new JsonSerializerOptions
+            {
+                IncludeFields = true,
+            };
+            
+            package = JsonSerializer.Deserialize<UpdatePackage>((await response.Content.ReadAsStreamAsync()));
+
+            Global.updatePackage = package;
+        }
+        catch (Exception exception)
+        {
+            MessageBox.Show("You don't appear to be connected to the internet");
+        }
+
+    }
+}

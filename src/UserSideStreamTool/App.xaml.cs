@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace ElroRen;
+using Properties;
+
+public partial class App : Application
+{
+}
