@@ -16,7 +16,10 @@ namespace ElroRen
 
     public partial class MainWindow : Window
     {
-        
+        public MainWindow()
+        {
+            InitializeComponent();
+        }
     }
     
     public class ResponseType
@@ -82,7 +85,7 @@ namespace ElroRen
                 {"Authorization", $"Bearer {authToken}"},
                 {"Content-Type", "application/json"}
             };
-            var graphQLClient = new GraphQLHttpClient("https://api.smash.gg/gql/alpha", new NewtonsoftJsonSerializer());
+            var graphQLClient = new GraphQLHttpClient(Properties.Settings.Default.SmashGGApiUrl, new NewtonsoftJsonSerializer());
             graphQLClient.HttpClient.DefaultRequestHeaders.Add("Accept-Encoding", "gzip");
             foreach (var header in headers)
             {

@@ -5,6 +5,8 @@ namespace ElroRen.Properties {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "17.0.3.0")]
     internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
         
+        private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
+        
         public static Settings Default {
             get {
                 return defaultInstance;
@@ -32,6 +34,18 @@ namespace ElroRen.Properties {
             }
             set {
                 this["SmashGGAuthCode"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://api.smash.gg/gql/alpha")]
+        public string SmashGGApiUrl {
+            get {
+                return ((string)(this["SmashGGApiUrl"]));
+            }
+            set {
+                this["SmashGGApiUrl"] = value;
             }
         }
     }
