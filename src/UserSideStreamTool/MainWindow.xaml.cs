@@ -20,6 +20,16 @@ namespace ElroRen
         {
             InitializeComponent();
         }
+
+        private void SetSlugBox_Click(object sender, RoutedEventArgs e)
+        {
+            new SetSlugBox().ShowDialog();
+        }
+
+        private void SetAuthCode_Click(object sender, RoutedEventArgs e)
+        {
+            new SetAuthCode().ShowDialog();
+        }
     }
     
     public class ResponseType

@@ -16,5 +16,17 @@ namespace ElroRen.Pages
     /// </summary>
     public partial class SetAuthCode : Window
     {
+        public SetAuthCode()
+        {
+            InitializeComponent();
+            AuthCodeBox.Text = Properties.Settings.Default.SmashGGAuthCode;
+        }
+
+        private void Save_Click(object sender, RoutedEventArgs e)
+        {
+            Properties.Settings.Default.SmashGGAuthCode = AuthCodeBox.Text;
+            Properties.Settings.Default.Save();
+            Close();
+        }
     }
 }
