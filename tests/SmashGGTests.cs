@@ -3,6 +3,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using ElroRen;
+using ElroRen.Pages;
 using ElroRen.Properties;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -51,7 +52,7 @@ public class SmashGGTests
     }
 
     [Fact]
-    public async Task getStreamPlayers_fetches_the_stream_queue()
+    public async Task getStreamPlayers_fetches_the_stream_queue_that_StreamQueue_lists()
     {
         using HttpListener listener = serve(HttpStatusCode.OK);
 
@@ -61,9 +62,9 @@ public class SmashGGTests
         Assert.Equal("Bearer code", authorization);
         Assert.Equal("galrorel-1", (string?)body["variables"]?["tournamentSlug"]);
         Assert.Equal(7, tournament.Id);
-        Assert.Equal(new[] { "galrorel", "galrorel2" }, tournament.streamQueue.Select(queue => queue.stream.streamName));
-        Assert.Equal(("ELRO", "Ren"), (tournament.streamQueue[0].sets[0].slots[0].entrant.participants[0].prefix, tournament.streamQueue[0].sets[0].slots[0].entrant.participants[0].gamerTag));
-        Assert.Null(tournament.streamQueue[1].sets[0].slots[1].entrant);
+        Assert.Equal(
+            new (string?, string?, string?, string?, string?)[] { ("galrorel", "ELRO", "Ren", "", "Gal"), ("galrorel2", "GR", "Rel", null, null) },
+            StreamSetInfo.fromTournament(tournament).Select(row => (row.StreamName, row.P1Pre, row.Player1Name, row.P2Pre, row.Player2Name)));
     }
 
     [Fact]

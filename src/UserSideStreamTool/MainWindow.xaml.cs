@@ -21,6 +21,11 @@ namespace ElroRen
             InitializeComponent();
         }
 
+        private void StreamQueue_Click(object sender, RoutedEventArgs e)
+        {
+            new StreamQueue().Show();
+        }
+
         private void SetSlugBox_Click(object sender, RoutedEventArgs e)
         {
             new SetSlugBox().ShowDialog();

@@ -16,6 +16,22 @@ namespace ElroRen.Pages
     /// </summary>
     public partial class StreamQueue : Window    
     {
+        public StreamQueue()
+        {
+            InitializeComponent();
+        }
+
+        private async void Window_Loaded(object sender, RoutedEventArgs e)
+        {
+            TournamentType tournament = await new SmashGG().getStreamPlayers(Properties.Settings.Default.TournySlug, Properties.Settings.Default.SmashGGAuthCode);
+            if (tournament == null)
+            {
+                MessageBox.Show("The stream queue could not be fetched: set the tournament slug and the smash.gg auth code, and check the connection");
+                return;
+            }
+
+            SetsGrid.ItemsSource = StreamSetInfo.fromTournament(tournament);
+        }
     }
     
     internal class StreamSetInfo
@@ -26,5 +42,27 @@ namespace ElroRen.Pages
         public string? P2Pre { get; set; }
         public string? StreamName { get; set; }
         
+        internal static List<StreamSetInfo> fromTournament(TournamentType tournament)
+        {
+            List<StreamSetInfo> rows = new List<StreamSetInfo>();
+            foreach (StreamQueueType queue in tournament.streamQueue)
+            {
+                foreach (SetsType set in queue.sets)
+                {
+                    ParticipantType? player1 = set.slots[0].entrant?.participants[0];
+                    ParticipantType? player2 = set.slots[1].entrant?.participants[0];
+                    rows.Add(new StreamSetInfo
+                    {
+                        StreamName = queue.stream.streamName,
+                        Player1Name = player1?.gamerTag,
+                        P1Pre = player1?.prefix,
+                        Player2Name = player2?.gamerTag,
+                        P2Pre = player2?.prefix,
+                    });
+                }
+            }
+
+            return rows;
+        }
     }
 }
