@@ -29,7 +29,7 @@ public class ApiAccess
             
             package = JsonSerializer.Deserialize<UpdatePackage>(response.Content.ReadAsStream());
 
-            if (Global.updatePackage.match.startTimestamp < package.match.startTimestamp)
+            if (Global.updatePackage == null || Global.updatePackage.match.startTimestamp < package.match.startTimestamp)
                 Global.updatePackage = package;
         }
         catch (Exception exception)

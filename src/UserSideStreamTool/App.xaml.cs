@@ -5,4 +5,9 @@ using Properties;
 
 public partial class App : Application
 {
+    protected override void OnStartup(StartupEventArgs e)
+    {
+        Global.args = e.Args;
+        base.OnStartup(e);
+    }
 }

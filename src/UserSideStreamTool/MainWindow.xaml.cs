@@ -6,6 +6,7 @@ using GraphQL.Client.Serializer.Newtonsoft;
 using ElroRen.StatusWindows;
 using System;
 using System.Windows.Controls;
+using System.Windows.Threading;
 using OBSWebsocketDotNet;
 using OBSWebsocketDotNet.Types;
 using OBSWebsocketDotNet.Types.Events;
@@ -19,6 +20,17 @@ namespace ElroRen
         public MainWindow()
         {
             InitializeComponent();
+        }
+
+        private async void Window_Loaded(object sender, RoutedEventArgs e)
+        {
+            if (Global.args.Length > 0)
+                await ApiAccess.getStreamData(Global.args[0]);
+
+            DispatcherTimer timer = new DispatcherTimer { Interval = TimeSpan.FromSeconds(5) };
+            timer.Tick += async (s, a) => await ApiAccess.getSignal();
+            Closed += (s, a) => timer.Stop();
+            timer.Start();
         }
 
         private void StreamQueue_Click(object sender, RoutedEventArgs e)
