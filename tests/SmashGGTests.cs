@@ -65,6 +65,7 @@ public class SmashGGTests
         Assert.Equal(
             new (string?, string?, string?, string?, string?)[] { ("galrorel", "ELRO", "Ren", "", "Gal"), ("galrorel2", "GR", "Rel", null, null) },
             StreamSetInfo.fromTournament(tournament).Select(row => (row.StreamName, row.P1Pre, row.Player1Name, row.P2Pre, row.Player2Name)));
+        Assert.Empty(StreamSetInfo.fromTournament(new TournamentType { Id = 7, streamQueue = null }));
     }
 
     [Fact]

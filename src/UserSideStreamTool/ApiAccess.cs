@@ -7,6 +7,8 @@ namespace ElroRen;
 
 public class ApiAccess
 {
+    private static bool signalFailed;
+
     public static async Task getSignal()
     {
         string path = "https://api.streamsignal.example/StreamControllerSignal/getSignal.php";
@@ -31,10 +33,14 @@ public class ApiAccess
 
             if (Global.updatePackage == null || Global.updatePackage.match.startTimestamp < package.match.startTimestamp)
                 Global.updatePackage = package;
+            signalFailed = false;
         }
         catch (Exception exception)
         {
-            MessageBox.Show("Diddly");
+            if (signalFailed)
+                return;
+            signalFailed = true;
+            MessageBox.Show($"The signal server could not be polled: {exception.Message}");
         }
     }
 
@@ -62,7 +68,7 @@ public class ApiAccess
         }
         catch (Exception exception)
         {
-            MessageBox.Show("You don't appear to be connected to the internet");
+            MessageBox.Show($"The stream data could not be loaded: {exception.Message}");
         }
 
     }

@@ -45,7 +45,7 @@ namespace ElroRen.Pages
         internal static List<StreamSetInfo> fromTournament(TournamentType tournament)
         {
             List<StreamSetInfo> rows = new List<StreamSetInfo>();
-            foreach (StreamQueueType queue in tournament.streamQueue)
+            foreach (StreamQueueType queue in tournament.streamQueue ?? new List<StreamQueueType>())
             {
                 foreach (SetsType set in queue.sets)
                 {
