@@ -15,8 +15,6 @@ public class ApiAccess
         
         HttpClient client = new HttpClient();
 
-        UpdatePackage package;
-
         try
         {
             HttpResponseMessage response = await client.GetAsync(path);
@@ -24,12 +22,7 @@ public class ApiAccess
             if (!response.IsSuccessStatusCode)
                 return;
             
-            JsonSerializerOptions options = new JsonSerializerOptions
-            {
-                IncludeFields = true,
-            };
-            
-            package = JsonSerializer.Deserialize<UpdatePackage>(response.Content.ReadAsStream());
+            UpdatePackage package = JsonSerializer.Deserialize<UpdatePackage>(response.Content.ReadAsStream());
 
             if (Global.updatePackage == null || Global.updatePackage.match.startTimestamp < package.match.startTimestamp)
                 Global.updatePackage = package;
@@ -48,8 +41,6 @@ public class ApiAccess
     {
         HttpClient client = new HttpClient();
 
-        UpdatePackage package;
-        
         try
         {
             HttpResponseMessage response = await client.GetAsync(path);
@@ -57,14 +48,7 @@ public class ApiAccess
             if (!response.IsSuccessStatusCode)
                 return;
             
-            JsonSerializerOptions options = new JsonSerializerOptions
-            {
-                IncludeFields = true,
-            };
-            
-            package = JsonSerializer.Deserialize<UpdatePackage>((await response.Content.ReadAsStreamAsync()));
-
-            Global.updatePackage = package;
+            Global.updatePackage = JsonSerializer.Deserialize<UpdatePackage>(await response.Content.ReadAsStreamAsync());
         }
         catch (Exception exception)
         {

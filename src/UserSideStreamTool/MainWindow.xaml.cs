@@ -158,10 +158,9 @@ namespace ElroRen
             try
             {
                 GraphQLResponse<ResponseType> response = await graphQLClient.SendQueryAsync<ResponseType>(query);
-                TournamentType tournamentData = response.Data.Tournament;
-                return tournamentData;
+                return response.Data.Tournament;
             }
-            catch (Exception exception)
+            catch (Exception)
             {
             }
 
